@@ -114,6 +114,10 @@ namespace DREAMAT {
                     if(r.Contains(e.Location)) {
                         TabPages.RemoveAt(i);
                         CurrentHoverTabPage = null;
+                        // Show the tab that is selected now and tell it, as OpenTab does.
+                        if(SelectedTab != null)
+                            SelectedTab.Show();
+                        OnSelected(new TabControlEventArgs(SelectedTab, SelectedIndex, TabControlAction.Selected));
                     } else 
                         base.OnMouseDown(e);
                 }
