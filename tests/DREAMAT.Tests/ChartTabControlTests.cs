@@ -1,0 +1,36 @@
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using DREAMATLib.ChartData;
+using Xunit;
+
+namespace DREAMAT.Tests
+{
+    public class ChartTabControlTests
+    {
+        [Fact]
+        public void OpensOneTabAChartAndItsCloseMarkRemovesIt()
+        {
+            Chart first = new Chart("First", new List<Node> { new Node("Timing", new Point(10, 10)) });
+            Chart second = new Chart("Second", new List<Node> { new Node("Speed", new Point(10, 10)) });
+            using (Form form = new Form())
+            {
+                ChartTabControl tabs = new ChartTabControl { Dock = DockStyle.Fill };
+                form.Controls.Add(tabs);
+                form.Show();
+
+                tabs.OpenTab(first);
+                tabs.OpenTab(second);
+                Assert.Same(second, tabs.GetSelectedChart());
+                tabs.OpenTab(first);
+                Assert.Equal(new[] { "First", "Second" }, tabs.TabPages.Cast<TabPage>().Select(page => page.Text));
+                Assert.Same(first, tabs.GetSelectedChart());
+
+                Rectangle secondTab = tabs.GetTabRect(1);
+                ChartTests.Raise(tabs, "OnMouseDown", secondTab.Right - 12, secondTab.Y + secondTab.Height / 2);
+                Assert.Equal(new[] { "First" }, tabs.TabPages.Cast<TabPage>().Select(page => page.Text));
+            }
+        }
+    }
+}
