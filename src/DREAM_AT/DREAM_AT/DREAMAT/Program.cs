@@ -22,6 +22,9 @@ namespace DREAMAT
             "Inadequate plan", "Expectance of certain behaviour", "Reduced visibility"
         };
 
+        /// <summary>
+        /// Opens the main window with the example charts.
+        /// </summary>
         [STAThread]
         static void Main()
         {

@@ -59,6 +59,7 @@ namespace DREAMATLib.ChartData
             return new Rectangle(node.Position, textSize + new Size(2 * Padding, 2 * Padding));
         }
 
+        /// <inheritdoc />
         public Node ChartMouseDownFindNode(Graphics graphics, Font font, MouseEventArgs e, Point autoScrollPosition)
         {
             Point chartPoint = new Point(e.X - autoScrollPosition.X, e.Y - autoScrollPosition.Y);
@@ -66,11 +67,13 @@ namespace DREAMATLib.ChartData
             return Nodes.LastOrDefault(node => NodeRectangle(graphics, font, node).Contains(chartPoint));
         }
 
+        /// <inheritdoc />
         public Rectangle GetChartRectangle(Graphics graphics, Font font, Size clientSize)
         {
             return Nodes.Select(node => NodeRectangle(graphics, font, node)).Aggregate(Rectangle.Union);
         }
 
+        /// <inheritdoc />
         public virtual void RenderChart(Graphics graphics, Font font, Size clientSize, int minWeightDisplay)
         {
             foreach (Node node in Nodes)
