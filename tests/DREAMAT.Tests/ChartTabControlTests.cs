@@ -27,9 +27,14 @@ namespace DREAMAT.Tests
                 Assert.Equal(new[] { "First", "Second" }, tabs.TabPages.Cast<TabPage>().Select(page => page.Text));
                 Assert.Same(first, tabs.GetSelectedChart());
 
-                Rectangle secondTab = tabs.GetTabRect(1);
-                ChartTests.Raise(tabs, "OnMouseDown", secondTab.Right - 12, secondTab.Y + secondTab.Height / 2);
-                Assert.Equal(new[] { "First" }, tabs.TabPages.Cast<TabPage>().Select(page => page.Text));
+                // Closing the selected tab shows and announces the one selected next.
+                object announcedChart = null;
+                tabs.Selected += (sender, e) => announcedChart = tabs.GetSelectedChart();
+                Rectangle firstTab = tabs.GetTabRect(0);
+                ChartTests.Raise(tabs, "OnMouseDown", firstTab.Right - 12, firstTab.Y + firstTab.Height / 2);
+                Assert.Equal(new[] { "Second" }, tabs.TabPages.Cast<TabPage>().Select(page => page.Text));
+                Assert.Same(second, announcedChart);
+                Assert.True(tabs.SelectedTab.Visible);
             }
         }
     }
