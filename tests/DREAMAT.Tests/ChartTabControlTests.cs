@@ -27,6 +27,15 @@ namespace DREAMAT.Tests
                 Assert.Equal(new[] { "First", "Second" }, tabs.TabPages.Cast<TabPage>().Select(page => page.Text));
                 Assert.Same(first, tabs.GetSelectedChart());
 
+                // A move or click off the close marks raises its own event once, whatever the number of tabs.
+                int mouseMoves = 0, mouseHovers = 0, mouseDowns = 0;
+                tabs.MouseMove += (sender, e) => mouseMoves++;
+                tabs.MouseHover += (sender, e) => mouseHovers++;
+                tabs.MouseDown += (sender, e) => mouseDowns++;
+                ChartTests.Raise(tabs, "OnMouseMove", tabs.GetTabRect(0).X + 4, tabs.GetTabRect(0).Y + 4);
+                ChartTests.Raise(tabs, "OnMouseDown", tabs.GetTabRect(0).X + 4, tabs.GetTabRect(0).Y + 4);
+                Assert.Equal(new[] { 1, 0, 1 }, new[] { mouseMoves, mouseHovers, mouseDowns });
+
                 // Closing the selected tab shows and announces the one selected next.
                 object announcedChart = null;
                 tabs.Selected += (sender, e) => announcedChart = tabs.GetSelectedChart();

@@ -118,11 +118,11 @@ namespace DREAMAT {
                         if(SelectedTab != null)
                             SelectedTab.Show();
                         OnSelected(new TabControlEventArgs(SelectedTab, SelectedIndex, TabControlAction.Selected));
-                    } else 
-                        base.OnMouseDown(e);
+                        return;
+                    }
                 }
-            } else
-                base.OnMouseDown(e);
+            }
+            base.OnMouseDown(e);
         }
 
         protected override void OnMouseMove(MouseEventArgs e) {
@@ -146,7 +146,6 @@ namespace DREAMAT {
                             CurrentHoverTabPage = null;
                             this.Refresh();
                         }
-                        base.OnMouseHover(e);
                     }
                 } else {
                     Rectangle r = GetTabRect(CurrentHoverTabPage.Value);
@@ -165,7 +164,7 @@ namespace DREAMAT {
                     }
                 }
 
-                base.OnMouseHover(e);
+                base.OnMouseMove(e);
             } catch(Exception) {
                 // ignored
             }
