@@ -32,7 +32,7 @@ namespace DREAMAT
         private void ChartViewControl_DoubleClick(object sender, EventArgs e) {
             if (DreamChartRepresentationChart != null)
             {
-                using (Font arial = new Font("Arial", (float)ChartConfigurationSettings.FontSize, FontStyle.Bold))
+                using (Font arial = new Font("Arial", ChartConfigurationSettings.FontSize, FontStyle.Bold))
                 {
                     clickedNode = DreamChartRepresentationChart.ChartMouseDownFindNode(graphicsObj, arial, this.lastMouseEventArgs, this.AutoScrollPosition);
                     if (clickedNode != null)
@@ -88,7 +88,7 @@ namespace DREAMAT
         {
             if (DreamChartRepresentationChart != null)
             {
-                using(Font arial = new Font("Arial", (float)ChartConfigurationSettings.FontSize, FontStyle.Bold))
+                using(Font arial = new Font("Arial", ChartConfigurationSettings.FontSize, FontStyle.Bold))
                 {
                     clickedNode = DreamChartRepresentationChart.ChartMouseDownFindNode(graphicsObj, arial, e, this.AutoScrollPosition);
                 }
@@ -106,7 +106,7 @@ namespace DREAMAT
                 if (DreamChartRepresentationChart != null
                     && DreamChartRepresentationChart.Nodes.Count > 0)
                 {
-                    using(Font arial = new Font("Arial", (float)ChartConfigurationSettings.FontSize, FontStyle.Bold))
+                    using(Font arial = new Font("Arial", ChartConfigurationSettings.FontSize, FontStyle.Bold))
                     {
                         if (clickedNode == null)
                         {

@@ -9,7 +9,7 @@ namespace DREAMAT {
         protected override CreateParams CreateParams {
             get {
                 CreateParams cp = base.CreateParams;
-                cp.ExStyle |= (Int32)0x02000000;    // Turn on WS_EX_COMPOSITED
+                cp.ExStyle |= 0x02000000;    // Turn on WS_EX_COMPOSITED
                 return cp;
             }
         }
