@@ -80,9 +80,8 @@ namespace DREAMAT
                 // Get all the selected charts.
                 foreach (object item in this.m_clbCharts.CheckedItems)
                 {
-                    if (item is Chart)
+                    if (item is Chart chart)
                     {
-                        Chart chart = item as Chart;
                         charts.Add(chart);
                     }
                 }

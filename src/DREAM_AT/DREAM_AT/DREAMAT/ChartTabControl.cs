@@ -16,9 +16,8 @@ namespace DREAMAT {
         public IRepresentationChart GetSelectedChart() {
             if(TabPages.Count > 0) {
                 foreach(Control c in SelectedTab.Controls) {
-                    if(c is ChartViewControl) {
-                        ChartViewControl chartTabControl = c as ChartViewControl;
-                        return chartTabControl.DreamChartRepresentationChart;
+                    if(c is ChartViewControl chartViewControl) {
+                        return chartViewControl.DreamChartRepresentationChart;
                     }
                 }
             }
@@ -59,9 +58,8 @@ namespace DREAMAT {
             TabStop = false;
             ImageList = new ImageList();
             DrawItem += ChartTabControl_DrawItem;
-            Image closeHightlightImage = Properties.Resources.close_highlight;
             ImageList.ImageSize = new Size(15, 8);
-            ImageList.Images.Add(closeHightlightImage);
+            ImageList.Images.Add(Properties.Resources.close_highlight);
             Padding = new Point(0, 0);
         }
 
