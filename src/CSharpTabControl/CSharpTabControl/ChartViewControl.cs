@@ -66,12 +66,12 @@ namespace DREAMAT
                     // get the amount of pixels that the mouse has moved.
                     Point change = new Point(e.X - lastMouseEventArgs.X, e.Y - lastMouseEventArgs.Y);
                     // Get the position of of the current node.
-                    Point nodePositionAfterChaning = clickedNode.Position;
+                    Point nodePositionAfterChanging = clickedNode.Position;
                     // Update the position of the node.
-                    nodePositionAfterChaning.X += change.X;
-                    nodePositionAfterChaning.Y += change.Y;
+                    nodePositionAfterChanging.X += change.X;
+                    nodePositionAfterChanging.Y += change.Y;
                     // Update the position of the node.
-                    clickedNode.Position = nodePositionAfterChaning;
+                    clickedNode.Position = nodePositionAfterChanging;
                 }
                 // update the mouse position.
                 lastMouseEventArgs = e;

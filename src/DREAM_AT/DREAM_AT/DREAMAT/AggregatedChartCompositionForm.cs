@@ -88,7 +88,7 @@ namespace DREAMAT
                 // Make sure we got some charts.
                 if (charts.Count > 0)
                 {
-                    // Generate the AggregagetedChart.
+                    // Generate the AggregatedChart.
                     AggregatedChart = new AggregatedChart(charts, this.m_tbName.Text);
                     DialogResult = DialogResult.OK;
                 }
@@ -125,7 +125,7 @@ namespace DREAMAT
                         filters = csvr.storeFilterTable(open_dialog.FileName);
                         charts = fd.getFilteredCharts(this.chartList, filters);
 
-                        // Generate the AggregagetedChart.
+                        // Generate the AggregatedChart.
                         AggregatedChart = new AggregatedChart(charts, this.m_tbName.Text);
                         DialogResult = DialogResult.OK;
                     }
